@@ -47,6 +47,7 @@ public class Circle : MonoBehaviour
 		fxCircleX1.transform.parent = circle1.transform;
 		fxCircleX1.transform.position = circle1.transform.position;
 		fxCircleX1.transform.rotation = circle1.transform.rotation;
+		circle1.GetComponent<Circle> ().HitPlus ();
 	}
 	public static void Circle2 ()
 	{
@@ -54,6 +55,7 @@ public class Circle : MonoBehaviour
 		fxCircleX2.transform.parent = circle2.transform;
 		fxCircleX2.transform.position = circle2.transform.position;
 		fxCircleX2.transform.rotation = circle2.transform.rotation;
+		circle2.GetComponent<Circle> ().HitPlus ();
 	}
 	
 	//////////
@@ -77,6 +79,9 @@ public class Circle : MonoBehaviour
 
 	public void HitPlus ()
 	{
+		// The circle grows to full size; ResetHit brings it back to 0.96 after 0.1 s.
+		transform.localScale = new Vector3 (1f, 1f, 1f);
+		StartCoroutine (ResetHit ());
 	}
 
 	IEnumerator ResetHit ()
