@@ -29,23 +29,25 @@ public static class Host {
 				Frames ((int)Math.Round (float.Parse (arg, CultureInfo.InvariantCulture) * 60f));
 				return;
 			case "click":
-				Button button = Find (arg) != null ? Find (arg).GetComponent<Button> () : null;
+				Button button = GameObject.Find (arg) != null ? GameObject.Find (arg).GetComponent<Button> () : null;
 				if (button != null && button.enabled) button.onClick.Invoke ();
 				else Console.WriteLine ("no enabled button on " + arg);
 				break;
 			case "press":
 			case "release":
 				UnityAction[] pair;
-				if (Find (arg) != null && Scenes.presses.TryGetValue (arg, out pair)) pair[words[0] == "press" ? 0 : 1] ();
+				if (GameObject.Find (arg) != null && Scenes.presses.TryGetValue (arg, out pair)) pair[words[0] == "press" ? 0 : 1] ();
 				else Console.WriteLine ("nothing to " + words[0] + " on " + arg);
 				break;
 			case "key":
+				if (arg != "right" && arg != "left" && arg != "escape") goto default;
 				KeyCode key = arg == "right" ? KeyCode.RightArrow : arg == "left" ? KeyCode.LeftArrow : KeyCode.Escape;
 				Engine.PressKey (key);
 				Frames (1);
 				Engine.ReleaseKey (key);
 				break;
 			case "swipe":
+				if (arg != "right" && arg != "left") goto default;
 				// One touch across the screen.
 				float from = arg == "right" ? 0.2f : 0.8f;
 				Engine.SetTouch (new Vector2 (Screen.width * from, Screen.height / 2), TouchPhase.Began);
@@ -53,6 +55,7 @@ public static class Host {
 				Engine.SetTouch (new Vector2 (Screen.width * (1f - from), Screen.height / 2), TouchPhase.Ended);
 				break;
 			case "answer":
+				if (arg != "yes" && arg != "no") goto default;
 				NativeDevice.Answer (arg == "yes" ? MNDialogResult.YES : MNDialogResult.NO);
 				break;
 			case "show":
@@ -70,8 +73,6 @@ public static class Host {
 		}
 		Frames (1);
 	}
-
-	static GameObject Find (string name) { return GameObject.Find (name); }
 
 	static void Frames (int count) {
 		for (int i = 0; i < Math.Max (count, 1) && !Engine.quit; i++) Engine.Frame ();

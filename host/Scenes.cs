@@ -66,7 +66,7 @@ public static class Scenes {
 
 		//Main Screen
 		gui.circleSwipe = Ui ("Title", 0, 1300, null);
-		gui.circleSwipe.AddComponent<Text> ().text = "CIRCLE SWIPE";
+		gui.circleSwipe.AddComponent<Text> ().text = "TITLE";
 		Logo_Animation title = gui.circleSwipe.AddComponent<Logo_Animation> ();
 		title.timeInterval = 0.5f;
 		title.posB = new Vector2 (0, 600);

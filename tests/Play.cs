@@ -15,7 +15,7 @@ public abstract class Play : IDisposable {
 	readonly TextWriter stderr = Console.Error;
 
 	protected Play () {
-		Environment.SetEnvironmentVariable ("PLAYERPREFS_FILE", Path.Combine (Path.GetTempPath (), "circleswipe-tests.txt"));
+		Environment.SetEnvironmentVariable ("PLAYERPREFS_FILE", Path.Combine (Path.GetTempPath (), "swipe-game-tests.txt"));
 		PlayerPrefs.DeleteAll ();
 		Console.SetOut (output);
 		Console.SetError (output);

@@ -79,10 +79,10 @@ public class ServiceTests : Play {
 	[Fact]
 	public void An_iOS_message_reports_yes_and_goes () {
 		Menu ();
-		MNIOSMessage popup = MNIOSMessage.Create ("Circle Swipe", "Hello");
+		MNIOSMessage popup = MNIOSMessage.Create ("Title", "Hello");
 		MNDialogResult result = MNDialogResult.NO;
 		popup.OnComplete += r => result = r;
-		Assert.Contains ("[dialog] Circle Swipe: Hello", Output);
+		Assert.Contains ("[dialog] Title: Hello", Output);
 		Assert.NotNull (Find ("IOSPopUp"));
 		Run ("answer no");
 		Assert.Equal (MNDialogResult.YES, result);
