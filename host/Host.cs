@@ -29,7 +29,8 @@ public static class Host {
 				Frames ((int)Math.Round (float.Parse (arg, CultureInfo.InvariantCulture) * 60f));
 				return;
 			case "click":
-				Button button = GameObject.Find (arg) != null ? GameObject.Find (arg).GetComponent<Button> () : null;
+				GameObject target = GameObject.Find (arg);
+				Button button = target != null ? target.GetComponent<Button> () : null;
 				if (button != null && button.enabled) button.onClick.Invoke ();
 				else Console.WriteLine ("no enabled button on " + arg);
 				break;
