@@ -376,7 +376,7 @@ public class GUIManager : MonoBehaviour {
 		}
 	}
 
-	void FixedUpdate () {
+	void LateUpdate () {
 		// Escape is the Android back key. It opens a native yes/no dialog, and only YES quits.
 		if (Input.GetKeyUp (KeyCode.Escape)) {
 			MobileNativeDialog dialog = new MobileNativeDialog ("Circle Swipe", "Do you want to exit?");

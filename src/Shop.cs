@@ -268,11 +268,12 @@ public class Shop : MonoBehaviour
     }
 
     /// <summary>
-    /// Switches back to colour 0, which has no purchase check. This path sets no GUIManager.colorID
-    /// and calls no ColorState, so it only moves the marker and saves the choice.
+    /// Switches back to colour 0, which has no purchase check. Like a saved colour 0 in
+    /// GUIManager.Awake, it shows theme 1 until a restart picks a random owned theme.
     /// </summary>
     public void Color_0_Tap()
     {
+        GUIManager.colorID = 1;
         color_0[2].SetActive(true);
         color_1[2].SetActive(false);
         color_2[2].SetActive(false);
@@ -286,6 +287,7 @@ public class Shop : MonoBehaviour
         // The choice is written to PlayerPrefs straight away, so the next Start restores colour 0.
         colorCheck = 0;
         PlayerPrefs.SetInt("checkColor", colorCheck);
+        this.GetComponent<GUIManager>().ColorState();
     }
 
     /// <summary>

@@ -14,12 +14,12 @@ public class SwipeDetector : MonoBehaviour {
 
 	void Update () {
 
-		if (Input.GetKeyDown (KeyCode.RightArrow)) {
+		if (Input.GetKeyDown (KeyCode.RightArrow) && GameObject.Find ("s" + numSwipe) != null) {
 			GameObject.Find ("s" + numSwipe).GetComponent<Sphere> ().moveSide = 1;
 			numSwipe += 1;
 		}
 
-		if (Input.GetKeyUp (KeyCode.LeftArrow)) {
+		if (Input.GetKeyUp (KeyCode.LeftArrow) && GameObject.Find ("s" + numSwipe) != null) {
 			GameObject.Find ("s" + numSwipe).GetComponent<Sphere> ().moveSide = 2;
 			numSwipe += 1;
 		}
@@ -38,7 +38,7 @@ public class SwipeDetector : MonoBehaviour {
 						// Only horizontal travel counts, and it must exceed minSwipeDistX.
 						float swipeDistHorizontal = (new Vector3 (touch.position.x, 0, 0) - new Vector3 (startPos.x, 0, 0)).magnitude;
 
-						if (swipeDistHorizontal > minSwipeDistX) {
+						if (swipeDistHorizontal > minSwipeDistX && GameObject.Find ("s" + numSwipe) != null) {
 							// A right swipe sets moveSide 1 and a left swipe sets moveSide 2.
 							float swipeValue = Mathf.Sign (touch.position.x - startPos.x);
 

@@ -64,17 +64,18 @@ public class ShopTests : Play {
 	[Fact]
 	public void Owned_and_free_colours_apply_at_once_without_a_charge () {
 		PlayerPrefs.SetInt ("saveColor_3", 1);
-		OpenShop (400);
+		GUIManager gui = OpenShop (400);
 		Run ("click Color 3");
 		Assert.Null (Find ("Confirm Text"));
 		Assert.Equal (3, GUIManager.colorID);
 		Assert.NotNull (Find ("Color 3 In Use"));
+		Run ("wait 1.5", "click Color 0", "wait 1.5");
+		Assert.Equal (0, PlayerPrefs.GetInt ("checkColor"));
+		Assert.NotNull (Find ("Color 0 In Use"));
+		Assert.Equal (gui.circleSwipe_color[1], Find ("Title").GetComponent<Text> ().color);
 		Run ("click Color 1");
 		Assert.Equal (1, GUIManager.colorID);
 		Assert.Equal (1, PlayerPrefs.GetInt ("checkColor"));
-		Run ("click Color 0");
-		Assert.Equal (0, PlayerPrefs.GetInt ("checkColor"));
-		Assert.NotNull (Find ("Color 0 In Use"));
 		Assert.Equal (400, PlayerPrefs.GetInt ("CircleMoneySave"));
 	}
 }
