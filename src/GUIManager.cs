@@ -248,23 +248,23 @@ public class GUIManager : MonoBehaviour {
 		sphereFX2_mtl.SetColor ("_Color", sphereFX2_color[0]);
 
 		//UI Colors
-		(circleSwipe.GetComponent<Text>() as Text).color = circleSwipe_color[0];
-		(bestScore.GetComponent<Text>() as Text).color = bestScore_color[0];
-		(circleMoneyBank.GetComponent<Text>() as Text).color = bankMoney_color[0];
-		(count.GetComponent<Text>() as Text).color = count_color[0];
-		(circleMoneyCountNum.GetComponent<Text>() as Text).color = count_color[0];
-		(bestScore.GetComponent<Text>() as Text).color = bestScore_color[0];
-		(best.GetComponent<Text>() as Text).color = count_color[0];
-		(shop.GetComponent<Image>() as Image).color = roundButton_color[0];
-		(star.GetComponent<Image>() as Image).color = roundButton_color[0];
-		(sound.GetComponent<Image>() as Image).color = roundButton_color[0];
-		(rating.GetComponent<Image>() as Image).color = roundButton_color[0];
-		(like.GetComponent<Image>() as Image).color = roundButton_color[0];
-		(noAds.GetComponent<Image>() as Image).color = roundButton_color[0];
-		(share.GetComponent<Image>() as Image).color = roundButton_color[0];
-		(rating_go.GetComponent<Image>() as Image).color = roundButton_color[0];
-		(info.GetComponent<Image>() as Image).color = info_color[0];
-		(backgroundShop.GetComponent<Image>() as Image).color = roundButton_color[0];
+		circleSwipe.GetComponent<Text>().color = circleSwipe_color[0];
+		bestScore.GetComponent<Text>().color = bestScore_color[0];
+		circleMoneyBank.GetComponent<Text>().color = bankMoney_color[0];
+		count.GetComponent<Text>().color = count_color[0];
+		circleMoneyCountNum.GetComponent<Text>().color = count_color[0];
+		bestScore.GetComponent<Text>().color = bestScore_color[0];
+		best.GetComponent<Text>().color = count_color[0];
+		shop.GetComponent<Image>().color = roundButton_color[0];
+		star.GetComponent<Image>().color = roundButton_color[0];
+		sound.GetComponent<Image>().color = roundButton_color[0];
+		rating.GetComponent<Image>().color = roundButton_color[0];
+		like.GetComponent<Image>().color = roundButton_color[0];
+		noAds.GetComponent<Image>().color = roundButton_color[0];
+		share.GetComponent<Image>().color = roundButton_color[0];
+		rating_go.GetComponent<Image>().color = roundButton_color[0];
+		info.GetComponent<Image>().color = info_color[0];
+		backgroundShop.GetComponent<Image>().color = roundButton_color[0];
 	}
 
 	void Start () {	
@@ -352,23 +352,23 @@ public class GUIManager : MonoBehaviour {
 			sphereFX2_mtl.SetColor ("_Color", sphereFX2_color[0]);
 
 			//UI Colors
-			(circleSwipe.GetComponent<Text>() as Text).color = circleSwipe_color[0];
-			(bestScore.GetComponent<Text>() as Text).color = bestScore_color[0];
-			(circleMoneyBank.GetComponent<Text>() as Text).color = bankMoney_color[0];
-			(count.GetComponent<Text>() as Text).color = count_color[0];
-			(circleMoneyCountNum.GetComponent<Text>() as Text).color = count_color[0];
-			(bestScore.GetComponent<Text>() as Text).color = bestScore_color[0];
-			(best.GetComponent<Text>() as Text).color = count_color[0];
-			(shop.GetComponent<Image>() as Image).color = roundButton_color[0];
-			(star.GetComponent<Image>() as Image).color = roundButton_color[0];
-			(sound.GetComponent<Image>() as Image).color = roundButton_color[0];
-			(rating.GetComponent<Image>() as Image).color = roundButton_color[0];
-			(like.GetComponent<Image>() as Image).color = roundButton_color[0];
-			(noAds.GetComponent<Image>() as Image).color = roundButton_color[0];
-			(share.GetComponent<Image>() as Image).color = roundButton_color[0];
-			(rating_go.GetComponent<Image>() as Image).color = roundButton_color[0];
-			(info.GetComponent<Image>() as Image).color = info_color[0];
-			(backgroundShop.GetComponent<Image>() as Image).color = roundButton_color[0];
+			circleSwipe.GetComponent<Text>().color = circleSwipe_color[0];
+			bestScore.GetComponent<Text>().color = bestScore_color[0];
+			circleMoneyBank.GetComponent<Text>().color = bankMoney_color[0];
+			count.GetComponent<Text>().color = count_color[0];
+			circleMoneyCountNum.GetComponent<Text>().color = count_color[0];
+			bestScore.GetComponent<Text>().color = bestScore_color[0];
+			best.GetComponent<Text>().color = count_color[0];
+			shop.GetComponent<Image>().color = roundButton_color[0];
+			star.GetComponent<Image>().color = roundButton_color[0];
+			sound.GetComponent<Image>().color = roundButton_color[0];
+			rating.GetComponent<Image>().color = roundButton_color[0];
+			like.GetComponent<Image>().color = roundButton_color[0];
+			noAds.GetComponent<Image>().color = roundButton_color[0];
+			share.GetComponent<Image>().color = roundButton_color[0];
+			rating_go.GetComponent<Image>().color = roundButton_color[0];
+			info.GetComponent<Image>().color = info_color[0];
+			backgroundShop.GetComponent<Image>().color = roundButton_color[0];
 
 			//reset
 			if(Time.time > colorUpdateTime) { colorUpdate = 0; }			
