@@ -20,7 +20,7 @@ public class CreateFX : MonoBehaviour
 		if (_hit.tag == "Sphere") {
 			// The effect is not parented, so it stays where the trigger fired while this object
 			// moves on.
-			GameObject gameObject = Instantiate(fxCircle, transform.position, Quaternion.identity) as GameObject;
+			Instantiate(fxCircle, transform.position, Quaternion.identity);
 		}
 	}
 }
