@@ -874,8 +874,8 @@ public class GUIManager : MonoBehaviour {
 		yield return new WaitForSeconds (0.5f);
 		// This runs 0.5 s after GameOver has already deactivated sphereGenerate. It destroys every
 		// object still tagged "Sphere".
-		GameObject[] names = GameObject.FindGameObjectsWithTag ("Sphere");
-		foreach (GameObject nm in names) { Destroy (nm); }
+		GameObject[] spheres = GameObject.FindGameObjectsWithTag ("Sphere");
+		foreach (GameObject sphere in spheres) { Destroy (sphere); }
 	}
 
 	IEnumerator RestartTap () {		
