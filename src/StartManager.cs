@@ -9,10 +9,10 @@ public class StartManager : MonoBehaviour {
 	/// The logo fades after 7.5 s and the game scene loads 3 s later, 10.5 s after start.
 	/// </summary>
 	void Start () {
-		StartCoroutine(SplashScren());
+		StartCoroutine(SplashScreen());
 	}
 	
-	IEnumerator SplashScren(){
+	IEnumerator SplashScreen(){
 		yield return new WaitForSeconds(3.5f + 4.0f);
 		logo.GetComponent<ScreenFader>().state = 0;
 		StartCoroutine(LoadGame());
